@@ -1,0 +1,8 @@
+namespace GameScripts
+{
+	using UnityEngine;
+
+	public class FollowMovement : MonoBehaviour
+	{
+	}
+}
