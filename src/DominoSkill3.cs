@@ -24,7 +24,7 @@ namespace GameScripts
 		private float _currentBaseAttackTime;
 		private NinjutsuState _currentNinjutsuState;
 
-		protected DominoSkill2[]	skillDarts;
+		public DominoSkill2[]	skillDarts;
 
 		public float offsetX = 1.5f;
 
@@ -122,10 +122,9 @@ namespace GameScripts
 			// step is 40 degrees. An empty skillDarts array gives a zero divisor here.
 			float deltaを = dartsAttackDegree / skillDarts.Length * Mathf.Deg2Rad;
 			float 初期を = Mathf.PI / 2;
-			// An even count shifts the start half a step below straight up so the fan stays
-			// symmetric, with 4 darts at 30 degrees apart, from 105 down to 75 and beyond.
+			// An even count starts half a step above PI / 2: 4 darts give 105, 75, 135 and 45.
 			if(skillDarts.Length % 2 == 0)
-				初期を = Mathf.PI / 2 - deltaを / 2;
+				初期を = Mathf.PI / 2 + deltaを / 2;
 			float を = 初期を;
 			for(int i = 0; i < skillDarts.Length; ++i)
 			{
@@ -149,6 +148,7 @@ namespace GameScripts
 			efxNinjutsuDeath.transform.parent = GameController.instance.transform;
 
 			target = GameController.instance.player.transform;
+			DamageMessage.onDamage += TakeDamage;
 		}
 
 		private void OnEnable()
@@ -158,6 +158,7 @@ namespace GameScripts
 
 		private void OnDestroy()
 		{
+			DamageMessage.onDamage -= TakeDamage;
 		}
 
 		private void Update()
