@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: only the members called here, no physics, no drawing.
+// Stand-in for the Unity engine: only the members called, no physics or drawing.
 namespace UnityEngine
 {
 	using System.Collections.Generic;
@@ -9,6 +9,7 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original, Transform parent) where T : Component
 		{
 			GameObject copy = new();
+			copy.transform.parent = parent;
 			foreach(Component component in original.gameObject.components)
 				copy.Add((Component)component.MemberwiseClone());
 			return copy.GetComponent<T>();
@@ -84,7 +85,7 @@ namespace UnityEngine
 		public float x, y, z;
 		public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-		public override string ToString() => $"({x:0.00}, {y:0.00})";
+		public override string ToString() => $"({x:g3}, {y:g3})";
 	}
 
 	public static class Mathf

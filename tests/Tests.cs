@@ -53,8 +53,8 @@ namespace GameScripts
 		}
 
 		[Theory]
-		[InlineData(90.0, 50.0, 130.0)]
-		[InlineData(105.0, 75.0, 135.0, 45.0)]
+		[InlineData(90d, 50d, 130d)]
+		[InlineData(105d, 75d, 135d, 45d)]
 		public void Darts(params double[] degrees)
 		{
 			DominoSkill3 domino = NewDomino(degrees.Length);
