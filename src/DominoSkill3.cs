@@ -128,7 +128,7 @@ namespace GameScripts
 			float を = 初期を;
 			for(int i = 0; i < skillDarts.Length; ++i)
 			{
-				skillDarts[i] = Object.Instantiate<DominoSkill2>(prefabSkillDarts, GameController.instance.transform);
+				skillDarts[i] = Object.Instantiate(prefabSkillDarts, GameController.instance.transform);
 				skillDarts[i].gameObject.SetActive(false);
 				skillDarts[i].sendDamage.damage = skillData.skill2.damage;
 				// Even indices fan out one way and odd ones the other, so i = 0,1,2,3 gives start,
@@ -212,7 +212,7 @@ namespace GameScripts
 		private void TakeDamage(GameObject goj, int dmg)
 		{
 			// The damage message reaches every listener, so only hits on this object count.
-			if(this.gameObject != goj)
+			if(gameObject != goj)
 				return;
 
 			currentHealth -= dmg;
