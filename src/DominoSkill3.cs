@@ -209,10 +209,10 @@ namespace GameScripts
 			_currentBaseAttackTime = _baseAttackTime;
 		}
 
-		private void TakeDamage(GameObject goj, int dmg)
+		private void TakeDamage(GameObject hitObject, int dmg)
 		{
 			// The damage message reaches every listener, so only hits on this object count.
-			if(gameObject != goj)
+			if(gameObject != hitObject)
 				return;
 
 			currentHealth -= dmg;
